@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public class AudioRandomSetting 
+{ 
+	public int timeElementInSec;
+
+	public int numberOfAudio;
+
+}

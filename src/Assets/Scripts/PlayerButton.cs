@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PlayerButton : MonoBehaviour {
+
+	public int PlayerNumber;
+
+	public int TimeForPlayers;
+	
+}
