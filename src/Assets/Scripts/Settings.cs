@@ -204,7 +204,7 @@ public class Settings : MonoBehaviour
 			
 			if(scene == "Crono" && b_isQueueAudioRandom){
 				
-				audioToStartTime[i] = restSeconds - 15;
+				audioToStartTime[queueAudioIndex] = restSeconds - 15;
 				
 
 				b_isQueueAudioRandom = false;
