@@ -224,6 +224,14 @@ namespace Tests
 			Engine.Run(clip.length + 0.2f);
 			Assert.Null(GameObject.Find("AudioPlane"));
 			Assert.Equal(0, GameObject.Find("Heart").transform.position.z);
+			// The round runs out, the main menu resets the timer, and the next round, at 600 s, is given its own sounds.
+			RunWhile("Crono", 300);
+			RunWhile("Video", 2);
+			Engine.Frame();
+			Engine.Load("Crono");
+			for (int i = 0; i < 2000 && GameObject.Find("AudioPlane") == null; i++)
+				Engine.Frame();
+			Assert.NotNull(GameObject.Find("AudioPlane"));
 		}
 
 		[Fact]

@@ -249,6 +249,9 @@ public class Settings : MonoBehaviour
 		countDownSeconds = 600;
 		b_isCountDownActive = false;
 		b_isCountDownPaused = false;
+		b_isRandomAudioSet = false;
+		timerTime = 0;
+		audioToStartTime = new UnityScript.Lang.Array();
 		
 		return true;
 		
