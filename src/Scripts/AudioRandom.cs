@@ -50,7 +50,7 @@ public class AudioRandom : MonoBehaviour
 		int indexRandom = Random.Range(0,randomArray.Length);
 		
 		
-			audioSource.clip = randomArray[indexRandom] as AudioClip;
+			audioSource.clip = randomArray[indexRandom];
 			audioSource.Play();
 			audioPlaneScript.activatePlane(typeAudio);
 		

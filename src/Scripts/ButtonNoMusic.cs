@@ -15,7 +15,7 @@ public class ButtonNoMusic : MonoBehaviour
 			audioSource = (AudioSource) gameObject.AddComponent("AudioSource");
 			audioSource.clip = ButtonAudioName;
 			
-			Music = (GameObject) GameObject.Find("Music");
+			Music = GameObject.Find("Music");
 			
     }
 		

@@ -15,7 +15,7 @@ public class CountDown : MonoBehaviour
     public virtual void Start ()
     {
 		
-			GameObject settingsGameObject = (GameObject) GameObject.Find("Settings");
+			GameObject settingsGameObject = GameObject.Find("Settings");
 			settingsScript = (Settings)settingsGameObject.GetComponent(typeof(Settings));
 		
 			countDown3DTextComp = gameObject.GetComponent(typeof(TextMesh)) as TextMesh;

@@ -28,7 +28,7 @@ public class CronoSetting : MonoBehaviour
 		public virtual void Start ()
     {
 		
-			GameObject settingsGameObject = (GameObject) GameObject.Find("Settings");
+			GameObject settingsGameObject = GameObject.Find("Settings");
 			settingsScript = (Settings)settingsGameObject.GetComponent(typeof(Settings));
 			
 			countDown3DTextComp = gameObject.GetComponent(typeof(TextMesh)) as TextMesh;

@@ -13,7 +13,7 @@ public class ExternalVideo : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 			
-			GameObject settingsGameObject = (GameObject) GameObject.Find("Settings");
+			GameObject settingsGameObject = GameObject.Find("Settings");
 			settingsScript = (Settings)settingsGameObject.GetComponent(typeof(Settings));
 		
 			index = settingsScript.videoIndex;

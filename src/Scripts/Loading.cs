@@ -68,7 +68,7 @@ public class Loading : MonoBehaviour
 			progressBarScript = (ProgressBar) progressBar.GetComponent(typeof(ProgressBar));
 			
 			progressUnitAsync = 0.4f/9; //Calcolo la percentuale relativa ad 1 unità di tempo ( amount*progress*10 )   
-			progressUnitTime = 0.4f/(float)minWaitTime;
+			progressUnitTime = 0.4f/minWaitTime;
 			
 			DontDestroyOnLoad(this);
 			print(this);
@@ -173,10 +173,10 @@ public class Loading : MonoBehaviour
 					
 					if(!b_ActivatedGameObject && Application.loadedLevelName == levelName)
 				{	
-					GameObject arCard = (GameObject) GameObject.Find("ARCard");
+					GameObject arCard = GameObject.Find("ARCard");
 					ARGameObject arGameObject = (ARGameObject) arCard.GetComponent(typeof(ARGameObject));
 					GameObject[] arTracker = arGameObject.ARTracker;
-					float progressTrackerStatus = (float)2/ (float)arTracker.Length;
+					float progressTrackerStatus = 2f/ arTracker.Length;
 					
 					 
 					for(int i=0; i< arTracker.Length; i++)

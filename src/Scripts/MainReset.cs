@@ -7,7 +7,7 @@ public class MainReset : MonoBehaviour
 	private Settings settingsScript;
     public virtual void Start ()
     {
-		GameObject settingsGameObject = (GameObject) GameObject.Find("Settings");
+		GameObject settingsGameObject = GameObject.Find("Settings");
 		settingsScript = (Settings)settingsGameObject.GetComponent(typeof(Settings));
 		settingsScript.resetTimer();
     }

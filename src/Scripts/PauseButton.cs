@@ -31,7 +31,7 @@ public class PauseButton : MonoBehaviour
 		
 		
 		bool b_isOk = true;
-		GameObject settingsGameObject = (GameObject) GameObject.Find("Settings");
+		GameObject settingsGameObject = GameObject.Find("Settings");
 		settingsScript = (Settings)settingsGameObject.GetComponent(typeof(Settings));
 		
 		if(!b_isPaused)

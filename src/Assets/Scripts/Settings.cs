@@ -70,7 +70,7 @@ public class Settings : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		Screen.sleepTimeout = ( ( int ) SleepTimeout.NeverSleep );
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		b_isCountDownActive = false;
 
@@ -140,19 +140,19 @@ public class Settings : MonoBehaviour
 				if(i == 0){
 					
 
-					startTime = UnityEngine.Random.Range(( int ) 60, (int)unitTime ); 
+					startTime = UnityEngine.Random.Range(60, unitTime ); 
 					audioToStartTime[0] =  startTime;
 				}
 				else if(i < numberOfAudio){
 					
-					startTime = UnityEngine.Random.Range(( int ) 0, (int)unitTime );  
+					startTime = UnityEngine.Random.Range(0, unitTime );  
 
 					audioToStartTime[i] = unitTime*i + startTime;
 				}
 
 				else if(i == numberOfAudio){
 
-					startTime = UnityEngine.Random.Range(( int ) 0, (int)unitTime - 60 ); 
+					startTime = UnityEngine.Random.Range(0, unitTime - 60 ); 
 					audioToStartTime[i] = unitTime*i + startTime;
 				}
 
