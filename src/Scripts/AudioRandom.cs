@@ -20,10 +20,9 @@ public class AudioRandom : MonoBehaviour
     }
     public virtual void Update()
     {
-		bool fase = true;
 		b_isPlaying = audioSource.isPlaying;
 		
-		if(!b_isPlaying && (b_isActivated == fase) ){ 	
+		if(!b_isPlaying && b_isActivated ){ 	
 			audioPlaneScript.deactivatePlane();
 			b_isActivated= false;
 			

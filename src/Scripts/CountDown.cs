@@ -33,8 +33,7 @@ public class CountDown : MonoBehaviour
     public virtual void Update()
     {
 		
-		bool b_true = true;
-		if(b_timerStarted == b_true)
+		if(b_timerStarted)
 		countDown3DTextComp.text = settingsScript.textTime;
     }
     public virtual void Main()

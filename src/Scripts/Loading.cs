@@ -136,15 +136,12 @@ public class Loading : MonoBehaviour
 	
     public virtual void Update ()
     {
-			bool b_true = true; 
-			
 			String currentLevel =  Application.loadedLevelName;
 			Debug.Log(currentLevel);
 			if(currentLevel!= loadingScene && currentLevel != levelName)
 			{
 				Debug.Log("Distruggo");
-				GameObject thisObject = gameObject;
-				Destroy(thisObject);
+				Destroy(gameObject);
 			}
 			
 			timePassed = Time.time;
@@ -166,7 +163,7 @@ public class Loading : MonoBehaviour
 			 	progressBarScript.lerpingValue = Mathf.Clamp(progressBarStatus,0,1); //Per applicare i valori al progress bar intermedio
 			}
 		
-			if(b_AsyncLevelLoaded == b_true && b_MinTimeElapsed == b_true)
+			if(b_AsyncLevelLoaded && b_MinTimeElapsed)
 			{
 				async.allowSceneActivation = true;
 			
@@ -189,7 +186,7 @@ public class Loading : MonoBehaviour
 					
 					arGameObject.ARCamera.gameObject.SetActive(true);
 					
-					if(progressBarScript.lerpingDone == b_true)
+					if(progressBarScript.lerpingDone)
 					{
 						gameObject.SetActive(false);
 						DestroyGameObject(gameObject, arGameObject.ARCamera.gameObject, arGameObject.ARButton.gameObject);

@@ -30,7 +30,6 @@ public class PauseButton : MonoBehaviour
     {
 		
 		
-		bool b_isOk = true;
 		GameObject settingsGameObject = GameObject.Find("Settings");
 		settingsScript = (Settings)settingsGameObject.GetComponent(typeof(Settings));
 		
@@ -43,7 +42,7 @@ public class PauseButton : MonoBehaviour
 			PlanePause.SetActive(true);
 			transform.renderer.material = startMaterial;
 		}
-		else if(b_isPaused == b_isOk)
+		else if(b_isPaused)
 		{
 			audioSource.Play();
 			settingsScript.resumeTimer();

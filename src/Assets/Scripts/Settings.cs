@@ -117,8 +117,8 @@ public class Settings : MonoBehaviour
 		// For audio 
 		if(scene == "Crono" && !b_isRandomAudioSet){
 
-			int numberOfAudio = new int();
-			int unitTime = new int();
+			int numberOfAudio = 0;
+			int unitTime = 0;
 		
 
 			if(timerTime == 0)
@@ -135,7 +135,7 @@ public class Settings : MonoBehaviour
 
 			for( int i = 0 ; i < numberOfAudio ; i ++ ){
 				
-				int startTime = new int();
+				int startTime = 0;
 				
 				if(i == 0){
 					
