@@ -31,12 +31,12 @@ public class AudioRandom : MonoBehaviour
     }
 	
 	//The random function takes as input the plane script in order to reset and to adjust the plane and the heart depending on the audio
-    public virtual void PlayRandomAudio(AudioPlane audioScript)
+    public virtual void PlayRandomAudio(AudioPlane planeScript)
     {
 		
 		
 		b_isActivated= true;
-		audioPlaneScript = audioScript;
+		audioPlaneScript = planeScript;
 		int typeAudio = Random.Range(0,2);
 		
 		AudioClip[] randomArray = null;

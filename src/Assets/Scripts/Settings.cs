@@ -135,25 +135,25 @@ public class Settings : MonoBehaviour
 
 			for( int i = 0 ; i < numberOfAudio ; i ++ ){
 				
-				int startTime = 0;
+				int randomOffset = 0;
 				
 				if(i == 0){
 					
 
-					startTime = UnityEngine.Random.Range(60, unitTime ); 
-					audioToStartTime[0] =  startTime;
+					randomOffset = UnityEngine.Random.Range(60, unitTime ); 
+					audioToStartTime[0] =  randomOffset;
 				}
 				else if(i < numberOfAudio){
 					
-					startTime = UnityEngine.Random.Range(0, unitTime );  
+					randomOffset = UnityEngine.Random.Range(0, unitTime );  
 
-					audioToStartTime[i] = unitTime*i + startTime;
+					audioToStartTime[i] = unitTime*i + randomOffset;
 				}
 
 				else if(i == numberOfAudio){
 
-					startTime = UnityEngine.Random.Range(0, unitTime - 60 ); 
-					audioToStartTime[i] = unitTime*i + startTime;
+					randomOffset = UnityEngine.Random.Range(0, unitTime - 60 ); 
+					audioToStartTime[i] = unitTime*i + randomOffset;
 				}
 
 			}
@@ -180,9 +180,9 @@ public class Settings : MonoBehaviour
 							
 							GameObject audioRandomGo = GameObject.Find("AudioRandom");
 							
-							AudioPlane audioRandomScript = (AudioPlane)audioRandomGo.GetComponent(typeof(AudioPlane));
+							AudioPlane audioPlaneScript = (AudioPlane)audioRandomGo.GetComponent(typeof(AudioPlane));
 							
-							audioRandomComponent.PlayRandomAudio(audioRandomScript);
+							audioRandomComponent.PlayRandomAudio(audioPlaneScript);
 
 							audioToStartTime[i] = -1;
 							
